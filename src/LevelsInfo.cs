@@ -1,0 +1,4 @@
+public static class LevelsInfo
+{
+    public static bool HasLevels;
+}
