@@ -86,9 +86,12 @@ public class AdsManager : MonoBehaviour
 				//init AdBuddiz
 				AdBuddizBinding.SetLogLevel (AdBuddizBinding.ABLogLevel.Info);
 				AdBuddizBinding.SetAndroidPublisherKey (AdbuddizID);
+				AdBuddizManager.didHideAd -= DidHideAd;
 				AdBuddizManager.didHideAd += DidHideAd;
 				AdBuddizBinding.CacheAds ();
 				//Init Chartboost
+				Chartboost.didDismissInterstitial -= didChartboost;
+				Chartboost.didCloseInterstitial -= didChartboost;
 				Chartboost.didDismissInterstitial += didChartboost;
 				Chartboost.didCloseInterstitial += didChartboost;
 
@@ -146,6 +149,7 @@ public class AdsManager : MonoBehaviour
 								// turn has one loading.
 								RequestAdmobInter ();
 						} else {
+								interstitial.Destroy ();
 								RequestAdmobInter ();
 						}
 				}
@@ -216,6 +220,7 @@ public class AdsManager : MonoBehaviour
 		//if the user want to exit and the interstitial was closed exit app
 		public void HandleInterstitialClosed (object sender, EventArgs args)
 		{
+				((InterstitialAd) sender).Destroy ();
 				if (exitAds) {
 						Application.Quit ();
 				}

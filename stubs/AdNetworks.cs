@@ -1,5 +1,5 @@
 // A plain stand-in for the four ad SDKs. No network: an ad is ready once requested with an id,
-// and the user closes it as it shows. Unity Ads and AdBuddiz stay ready, as they refill.
+// and the user closes it as it shows.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -65,6 +65,8 @@ namespace GoogleMobileAds.Api
                 AdClosed?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        public void Destroy() => Console.WriteLine("AdMob ad gone");
     }
 }
 

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine: what src/, the example and the tests call.
-// No scenes, rendering or input.
+// A plain stand-in for the Unity engine; no scenes, rendering or input.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,7 +25,6 @@ public class Component : Object
 
     public Transform transform => gameObject.transform;
 
-    // Calls the method of that name, private too, as Unity does.
     public void SendMessage(string methodName, object value = null)
     {
         var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -97,7 +95,7 @@ public class GameObject : Object
         }
     }
 
-    // One frame: Start the first time, then Update, on each enabled component of an active object.
+    // One frame: Start once, then Update, on each enabled component.
     public static void Step(float deltaTime)
     {
         Time.deltaTime = deltaTime;

@@ -27,7 +27,6 @@ public class Tests
         return ads;
     }
 
-    // What each of the game's calls shows, with a frame of a second after each.
     private string Show(AdsManager ads, int calls)
     {
         return string.Join("|", Enumerable.Range(0, calls).Select(i =>
@@ -68,7 +67,7 @@ public class Tests
     public void Job3_NetworksTakeTurnsAfterTheCooldown()
     {
         var ads = StartAds("game");
-        Assert.Equal("Chartboost ad||Unity Ads ad||AdBuddiz ad||AdMob ad||Unity Ads ad", Show(ads, 9));
+        Assert.Equal("Chartboost ad||Unity Ads ad||AdBuddiz ad||AdMob ad\nAdMob ad gone||Unity Ads ad", Show(ads, 9));
         ads.showAds = false;
         Assert.Equal("||", Show(ads, 3));
     }
@@ -93,7 +92,7 @@ public class Tests
         ads.exitAds = true;
         var shown = Show(ads, 6);
         ads.exitAds = false;
-        Assert.Matches(@"^\|Unity Ads ad\|\|AdBuddiz ad(\nThe application quits)+\|\|AdMob ad(\nThe application quits)+$", shown);
+        Assert.Equal("|Unity Ads ad||AdBuddiz ad\nThe application quits||AdMob ad\nAdMob ad gone\nThe application quits", shown);
     }
 
     [Fact]
