@@ -180,19 +180,15 @@ public class AdsManager : MonoBehaviour
 
 		private void RequestAdMobBanner ()
 		{
-				string adUnitId = BannerAndroidID;
-				bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Bottom);
-				AdRequest request = createAdRequest ();
-				bannerView.LoadAd (request);
+				bannerView = new BannerView (BannerAndroidID, AdSize.Banner, AdPosition.Bottom);
+				bannerView.LoadAd (createAdRequest ());
 		}
 
 		private void RequestAdmobInter ()
 		{
-				string adUnitId = InterstitialAndroidID;
-				interstitial = new InterstitialAd (adUnitId);
+				interstitial = new InterstitialAd (InterstitialAndroidID);
 				interstitial.AdClosed += HandleInterstitialClosed;
-				AdRequest request = createAdRequest ();
-				interstitial.LoadAd (request);
+				interstitial.LoadAd (createAdRequest ());
 		}
 
 		private AdRequest createAdRequest ()
