@@ -47,12 +47,12 @@ public class MonoBehaviour : Component
         get => isEnabled;
         set
         {
-            if (isEnabled != value && gameObject.activeSelf)
+            var changed = isEnabled != value;
+            isEnabled = value;
+            if (changed && gameObject.activeSelf)
             {
-                isEnabled = value;
                 SendMessage(value ? "OnEnable" : "OnDisable");
             }
-            isEnabled = value;
         }
     }
 }
